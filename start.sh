@@ -1,7 +1,9 @@
 #!/usr/bin/env bash
 # Builds FF14MMP and the stand-ins of stubs/, then starts them: where there is no display, a new
 # Xvfb screen :99; the stand-in game (build/ffxiv) showing build/game.ppm; then the program, which
-# finds the stand-in user32 library (build/libuser32.so) through LD_LIBRARY_PATH.
+# finds the stand-in user32 library (build/libuser32.so) through LD_LIBRARY_PATH. The stand-in
+# notification server (build/NotifyServer.exe) listens on 127.0.0.1:8765 (NOTIFY_PORT), and the
+# built program's config points the push setting (WPURL) at it.
 set -euo pipefail
 cd "$(dirname "$0")"
 stubs/build
@@ -19,4 +21,9 @@ if [ ! -f build/game.ppm ]; then
 fi
 build/ffxiv build/game.ppm &
 pids+=($!)
+port=${NOTIFY_PORT:-8765}
+mono build/NotifyServer.exe "$port" 1234:test1234 --basic hook:hookpass &
+pids+=($!)
+sed -i "s#<value>http[^<]*notify.php</value>#<value>http://127.0.0.1:$port/notify.php</value>#" \
+    src/bin/Debug/net48/FF14MMP.exe.config
 LD_LIBRARY_PATH=$PWD/build mono src/bin/Debug/net48/FF14MMP.exe

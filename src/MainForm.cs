@@ -345,7 +345,7 @@ namespace FF14MMP {
 
             // Both values are escaped so that characters such as '&' or '=' cannot break the query
             // string.
-            string req_url = "https://notify.example/shakimonitor/notify.php?act=notify" +
+            string req_url = Properties.Settings.Default.WPURL + "?act=notify" +
                 "&id=" + Uri.EscapeDataString( Properties.Settings.Default.WPUID ) +
                 "&password=" + Uri.EscapeDataString( Properties.Settings.Default.WPPassword );
 

@@ -154,5 +154,14 @@ namespace FF14MMP.Properties {
                 this["WHHeader"] = value;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://notify.example/shakimonitor/notify.php")]
+        public string WPURL {
+            get {
+                return ((string)(this["WPURL"]));
+            }
+        }
     }
 }
