@@ -48,9 +48,8 @@ namespace FF14MMP.Tests {
                     data[i + 2] = color.B;
                 }
             }
-            File.WriteAllBytes( picture + ".new", data );
-            File.Copy( picture + ".new", picture, true );
-            File.Delete( picture + ".new" );
+            // The stand-in game keeps the last picture while this one is only partly written.
+            File.WriteAllBytes( picture, data );
         }
 
         [Fact]

@@ -15,12 +15,10 @@ namespace FF14MMP.Tests {
     /// </summary>
     static class FormHelper {
         const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        static readonly Type SettingsType = typeof( MainForm ).Assembly.GetType( "FF14MMP.Properties.Settings" );
 
         public static ApplicationSettingsBase Settings {
-            get {
-                var type = typeof( MainForm ).Assembly.GetType( "FF14MMP.Properties.Settings" );
-                return (ApplicationSettingsBase)type.GetProperty( "Default" ).GetValue( null );
-            }
+            get { return (ApplicationSettingsBase)SettingsType.GetProperty( "Default" ).GetValue( null ); }
         }
 
         /// <summary>Puts every setting back to its default and saves them.</summary>
@@ -34,8 +32,7 @@ namespace FF14MMP.Tests {
 
         /// <summary>A settings object read anew from what was saved, as the next start reads it.</summary>
         public static ApplicationSettingsBase SavedSettings() {
-            var type = typeof( MainForm ).Assembly.GetType( "FF14MMP.Properties.Settings" );
-            return (ApplicationSettingsBase)Activator.CreateInstance( type, true );
+            return (ApplicationSettingsBase)Activator.CreateInstance( SettingsType, true );
         }
 
         public static MainForm ShowForm() {
