@@ -33,10 +33,11 @@ namespace FF14MMP
 		{
 			XmlSerializer serializer = new XmlSerializer(typeof(KeyValue));
 
+			bool isEmpty = reader.IsEmptyElement;
 			// Steps past the dictionary's own start tag so the loop reads its child pair elements.
 			reader.Read();
 
-			if (reader.IsEmptyElement)
+			if (isEmpty)
 				return;
 			// Each Deserialize call consumes one KeyValue element; the loop ends at the
 			// dictionary's closing tag, which the final Read skips.

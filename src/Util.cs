@@ -19,9 +19,9 @@ namespace FF14MMP
 
 		public static Bitmap CaptureScreen(Rectangle rect)
 		{
-			IntPtr dskDC = User32.GetDC(IntPtr.Zero);
 			// The caller owns the returned bitmap and must dispose it.
 			Bitmap bmp = new Bitmap(rect.Width, rect.Height);
+			IntPtr dskDC = User32.GetDC(IntPtr.Zero);
 			Graphics gp = Graphics.FromImage(bmp);
 			IntPtr hDC = gp.GetHdc();
 			// Copies from the desktop, so any window covering the area appears in the picture.

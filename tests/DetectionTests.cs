@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using Xunit;
 using static FF14MMP.Tests.FormHelper;
 
@@ -93,6 +95,20 @@ namespace FF14MMP.Tests {
                 Assert.False( Get<Timer>( form, "monitoringTimer" ).Enabled );
                 Assert.Contains( "WebHook処理を開始します。", logs.Text );
             }
+        }
+
+        [Fact]
+        public void AStoredPatternWithAnEmptyColourMapReadsBackWhole() {
+            var data = new ImageRecognizeData { Name = "CF", ColorMapList = new List<SerializableDictionary<string, int>> {
+                new SerializableDictionary<string, int>(), new SerializableDictionary<string, int> { { "1,2", -1 } } } };
+            var serializer = new XmlSerializer( typeof( ImageRecognizeData ) );
+            var xml = new StringWriter();
+            serializer.Serialize( xml, data );
+
+            var read = (ImageRecognizeData)serializer.Deserialize( new StringReader( xml.ToString() ) );
+            Assert.Equal( 2, read.ColorMapList.Count );
+            Assert.Empty( read.ColorMapList[0] );
+            Assert.Equal( -1, read.ColorMapList[1]["1,2"] );
         }
     }
 }
