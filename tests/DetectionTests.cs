@@ -96,7 +96,10 @@ namespace FF14MMP.Tests {
                 Assert.Contains( "WebHook処理を開始します。", logs.Text );
             }
         }
+    }
 
+    /// <summary>The stored colour patterns of ImageRecognizeData, which need no game.</summary>
+    public class StoredPatternTests {
         [Fact]
         public void AStoredPatternWithAnEmptyColourMapReadsBackWhole() {
             var data = new ImageRecognizeData { Name = "CF", ColorMapList = new List<SerializableDictionary<string, int>> {
