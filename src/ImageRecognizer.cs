@@ -45,15 +45,15 @@ namespace FF14MMP
                     // 200.
                     for (int x = 30; x < bmpDisp.Width - 25 - 200; x += 4)
                     {
-                        Color clickiba = fbmp.GetPixel(x, y);
-                        int col1d = 10;
+                        Color seedCol = fbmp.GetPixel(x, y);
+                        int colRange = 10;
 
                         // Seed colour: R in 220..235, G just below R by at most 10, and B below R
                         // by 5..20.
-                        if (220 <= clickiba.R && clickiba.R <= 235)
+                        if (220 <= seedCol.R && seedCol.R <= 235)
                         {
-                            if ((clickiba.G < clickiba.R) && (Math.Abs(clickiba.G - clickiba.R) <= col1d)
-                                && (clickiba.R >= clickiba.B) && (5 <= Math.Abs(clickiba.R - clickiba.B)) && (Math.Abs(clickiba.R - clickiba.B) <= 20))
+                            if ((seedCol.G < seedCol.R) && (Math.Abs(seedCol.G - seedCol.R) <= colRange)
+                                && (seedCol.R >= seedCol.B) && (5 <= Math.Abs(seedCol.R - seedCol.B)) && (Math.Abs(seedCol.R - seedCol.B) <= 20))
                             {
                                 int totalCnt = 0;
                                 int hantei_sub_cnt = 0;
@@ -66,10 +66,10 @@ namespace FF14MMP
                                 {
                                     for (int blacky = 0; blacky < 50; blacky++)
                                     {
-                                        Color clbb = fbmp.GetPixel(x + blackx, y + blacky);
+                                        Color sampleCol = fbmp.GetPixel(x + blackx, y + blacky);
 
                                         totalCnt++;
-                                        if ((clbb.R < 120) && (Math.Abs(clbb.R - clbb.G) <= 2) && (Math.Abs(clbb.R - clbb.B) <= 2))
+                                        if ((sampleCol.R < 120) && (Math.Abs(sampleCol.R - sampleCol.G) <= 2) && (Math.Abs(sampleCol.R - sampleCol.B) <= 2))
                                         {
                                             // 黒
                                             hantei_sub_cnt++;
@@ -88,8 +88,8 @@ namespace FF14MMP
 
                                             blackList.Add(new Point(x + blackx, y + blacky));
                                         }
-                                        else if ((Math.Abs(clickiba.R - clbb.R) <= col1d) && (Math.Abs(clickiba.G - clbb.G) <= col1d)
-                                              && (Math.Abs(clickiba.B - clbb.B) <= col1d))
+                                        else if ((Math.Abs(seedCol.R - sampleCol.R) <= colRange) && (Math.Abs(seedCol.G - sampleCol.G) <= colRange)
+                                              && (Math.Abs(seedCol.B - sampleCol.B) <= colRange))
                                         {
                                             hantei_sub2_cnt++;
                                             // Once dark pixels have started, any non-dark pixel
@@ -130,9 +130,9 @@ namespace FF14MMP
                                         foreach (Point bkpt in blackList)
                                         {
                                             totalCnt++;
-                                            Color clbb = fbmp.GetPixel(bkpt.X + blackx, bkpt.Y);
+                                            Color sampleCol = fbmp.GetPixel(bkpt.X + blackx, bkpt.Y);
 
-                                            if ((clbb.R < 120) && (Math.Abs(clbb.R - clbb.G) <= 2) && (Math.Abs(clbb.R - clbb.B) <= 2))
+                                            if ((sampleCol.R < 120) && (Math.Abs(sampleCol.R - sampleCol.G) <= 2) && (Math.Abs(sampleCol.R - sampleCol.B) <= 2))
                                             {
                                                 // 黒
                                                 hantei_sub_cnt++;
@@ -201,9 +201,9 @@ namespace FF14MMP
                 {
                     // Keys are split on commas, so each must hold at least two integers; otherwise
                     // int.Parse or indexing throws.
-                    string[] conVPos = key.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                    int px = int.Parse(conVPos[0]);
-                    int py = int.Parse(conVPos[1]);
+                    string[] keyPos = key.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                    int px = int.Parse(keyPos[0]);
+                    int py = int.Parse(keyPos[1]);
 
                     Color targetCol = Color.FromArgb(dct[key]);
                     Color baseCol = fbmp.GetPixel(x + px, y + py);
