@@ -349,7 +349,7 @@ namespace FF14MMP {
                 "&id=" + Uri.EscapeDataString( Properties.Settings.Default.WPUID ) +
                 "&password=" + Uri.EscapeDataString( Properties.Settings.Default.WPPassword );
 
-            string binary = "";
+            string res_body = "";
             string msg = "";
             try {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create( req_url );
@@ -360,7 +360,7 @@ namespace FF14MMP {
                 request.ReadWriteTimeout = 5000;
                 request.KeepAlive        = false;
                 using( var reader = new StreamReader( request.GetResponse().GetResponseStream() ) ) {
-                    binary = reader.ReadToEnd();
+                    res_body = reader.ReadToEnd();
                 }
             } catch( System.Exception e ) {
                 msg = e.Message;
@@ -368,7 +368,7 @@ namespace FF14MMP {
             Console.WriteLine( DateTime.Now.ToString( "HH:mm:ss.fff" ) + ": push complete" );
             // A reply counts as a success only if its body contains "true". An exception already
             // gives a message, so this check runs only when none was thrown.
-            if( msg == "" && !binary.Contains( "true" ) ) {
+            if( msg == "" && !res_body.Contains( "true" ) ) {
                 msg = "サーバ内部エラー";
             }
 
@@ -395,17 +395,17 @@ namespace FF14MMP {
                 // cbWHMethod.
                 bool is_get = ( method == 0 );
 
-                string reqest_url = Properties.Settings.Default.WHURL;
+                string request_url = Properties.Settings.Default.WHURL;
                 string send_data = Properties.Settings.Default.WHData;
                 if( send_data != "" && is_get ) {
-                    if( reqest_url.Contains( "?" ) ) {
-                        reqest_url = reqest_url + "&" + send_data;
+                    if( request_url.Contains( "?" ) ) {
+                        request_url = request_url + "&" + send_data;
                     } else {
-                        reqest_url = reqest_url + "?" + send_data;
+                        request_url = request_url + "?" + send_data;
                     }
                 }
 
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create( reqest_url );
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create( request_url );
 
                 // ヘッダ設定
                 List<KeyValuePair<string, string>> headers = GetWHHeader();
@@ -419,8 +419,7 @@ namespace FF14MMP {
                 // Credentials are set only when both values are present, which matches the pairing
                 // rule in ValidateWH.
                 if( user != "" && password != "" ) {
-                    NetworkCredential myNetworkCredential = new NetworkCredential( user, password );
-                    request.Credentials = myNetworkCredential;
+                    request.Credentials = new NetworkCredential( user, password );
                 }
 
                 if( is_get ) {
